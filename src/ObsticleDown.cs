@@ -9,7 +9,7 @@ public class ObsticleDown : MonoBehaviour
     void Start()
     {
         tr = GetComponent<Transform>();
-        other = tr.parent.Find("ObsticleTop").GetComponent<Transform>();
+        other = tr.parent.Find("ObsticleTop");
     }
 
     // Update is called once per frame
